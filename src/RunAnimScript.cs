@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class RunAnimScript : MonoBehaviour {
+
+	public GameObject Gazelle;
+    public float Timer1, Timer2;
+
+	// Use this for initialization
+	void Start ()
+    {
+        Gazelle.GetComponent<Animation>().Play("Idle");
+        Gazelle.GetComponent<BezierMover>().enabled = false;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+
+        // Timer1 comes from the inspector. A value of exactly 0 never starts the run, because only
+        // a negative value does.
+        if (Timer1 > 0)
+            Timer1 -= Time.deltaTime;
+
+        if (Timer1 < 0)
+        {
+            // Runs every frame once the timer has passed zero, holding speed at 6.
+            Gazelle.GetComponent<Animation>().Play("Run Fast");
+            Gazelle.GetComponent<BezierMover>().enabled = true;
+            Gazelle.GetComponent<BezierMover>().speed = 6f;
+        }
+        
+	}
+}
