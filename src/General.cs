@@ -432,9 +432,8 @@ public class General : MonoBehaviour {
             if(levelFailTimer>0)
                   levelFailTimer -= Time.deltaTime;
 
-            // The test is strict, so the panel appears on the first frame the countdown passes
-            // below 0.
-            if (levelFailTimer < 0)
+            // The panel appears on the first frame the countdown reaches 0.
+            if (levelFailTimer <= 0)
             {
 
                 // adBool limits the failure interstitial to one per level. Heyzap is tried first,
@@ -611,7 +610,12 @@ public class General : MonoBehaviour {
         Time.timeScale = 1;
 		QuitPanel.active = false;
         AudioListener.pause = false;
-        GamePlay();
+        GunCamera.active = true;
+        MainCamera.active = false;
+        Player.active = true;
+        TouchManager.active = true;
+        Map.active = true;
+        GamePlayImage.active = true;
         if (PlayerPrefs.GetInt("ADSUNLOCK") != 1)
         {
             Admob.Instance().showNativeBannerRelative(new AdSize(280, 80), AdPosition.TOP_RIGHT, 0, "ca-app-pub-0000000000000000/0000000000", "GamePlaySmall");

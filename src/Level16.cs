@@ -348,9 +348,8 @@ public class Level16 : MonoBehaviour
 				levelFailTimer -= Time.deltaTime;
 			}
 			
-			// A strict < is used here, so the panel appears on the first frame after
-			// levelFailTimer drops below zero, about 2 s after GameOver.
-			if (levelFailTimer < 0) {
+			// The panel appears on the first frame levelFailTimer reaches zero, 2 s after GameOver.
+			if (levelFailTimer <= 0) {
 				// Ad providers are tried in order: Heyzap, then Unity Ads, then StartApp. adBool
 				// makes sure only one interstitial is shown per failure, even though this block
 				// runs every frame.
@@ -488,9 +487,12 @@ public class Level16 : MonoBehaviour
 	Time.timeScale = 1;
 	QuitPanel.SetActive(false);
 	AudioListener.pause = false;
-	// GamePlay hides the player and HUD, so after leaving the quit panel the view stays on the
-	// menu camera while time runs again.
-	GamePlay(); 
+	GunCamera.SetActive (true);
+	MainCamera.SetActive (false);
+	Player.SetActive (true);
+	TouchManager.SetActive (true);
+	Map.SetActive (true);
+	GamePlayImage.SetActive (true);
 		if (PlayerPrefs.GetInt ("ADSUNLOCK") != 1) {
 			admob.Admob.Instance().showNativeBannerRelative (new admob.AdSize(280,80), admob.AdPosition.TOP_RIGHT, 0, "ca-app-pub-0000000000000000/0000000000", "GamePlaySmall");
 		}

@@ -16,14 +16,13 @@ public class RunAnimScript : MonoBehaviour {
 	void Update ()
     {
 
-        // Timer1 comes from the inspector. A value of exactly 0 never starts the run, because only
-        // a negative value does.
+        // Timer1 comes from the inspector. A value of 0 starts the run at once.
         if (Timer1 > 0)
             Timer1 -= Time.deltaTime;
 
-        if (Timer1 < 0)
+        if (Timer1 <= 0)
         {
-            // Runs every frame once the timer has passed zero, holding speed at 6.
+            // Runs every frame once the timer has reached zero, holding speed at 6.
             Gazelle.GetComponent<Animation>().Play("Run Fast");
             Gazelle.GetComponent<BezierMover>().enabled = true;
             Gazelle.GetComponent<BezierMover>().speed = 6f;

@@ -21,7 +21,7 @@ public class WalkAnimScript : MonoBehaviour {
         if(Timer1>0)
             Timer1 -= Time.deltaTime;
 
-        if (Timer1 < 0)
+        if (Timer1 <= 0)
         {
             // Repeats every frame after the timer, holding the walk at speed 3.
             Gazelle.GetComponent<Animation>().Play("Walk");
