@@ -241,8 +241,7 @@ public class General : MonoBehaviour {
             }
         }
 
-        // GetKey fires every frame the key is held, so this block repeats while Escape stays down.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Time.timeScale = 0;
             GamePlay();

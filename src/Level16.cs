@@ -206,9 +206,7 @@ public class Level16 : MonoBehaviour
 			}
 		}
 
-		// GetKey is true on every frame the key is held, so while Escape is down the banner is
-		// removed and shown again each frame.
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Time.timeScale = 0;
 			GamePlay ();
 			QuitPanel.SetActive (true);
