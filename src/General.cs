@@ -56,7 +56,7 @@ public class General : MonoBehaviour {
     public GameObject Environment1;
     public GameObject Environment2;
     public float delay;
-    bool lul;
+    bool environmentReapplied;
 
     bool NativeBanner;
 
@@ -71,7 +71,7 @@ public class General : MonoBehaviour {
 		Test = true;
         delay = 1f;
         DamageManager.Counter = 0;
-        lul = false;
+        environmentReapplied = false;
 		ScopePanel.active = false;
         GunCamera.active = true;
         MainCamera.active = false;
@@ -161,23 +161,23 @@ public class General : MonoBehaviour {
         if (delay > 0f)
             delay -= Time.deltaTime;
 
-        // Applies the environment choice a second time after delay (1 s). The lul flag keeps it to
-        // one run.
-        if (delay <= 0 && !lul)
+        // Applies the environment choice a second time after delay (1 s). The environmentReapplied
+        // flag keeps it to one run.
+        if (delay <= 0 && !environmentReapplied)
         {
 
             if (MainMenu.Green)
             {
                 Environment1.gameObject.active = true;
                 Environment2.gameObject.active = false;
-                lul = true;
+                environmentReapplied = true;
             }
 
             else
             {
                 Environment2.gameObject.active = true;
                 Environment1.gameObject.active = false;
-                lul = true;
+                environmentReapplied = true;
             }
         }
         // The scope overlay follows the gun's Zooming flag every frame.

@@ -58,7 +58,7 @@ public class Level16 : MonoBehaviour
 	public GameObject Environment1;
 	public GameObject Environment2;
 	public float delay;
-	bool lul;
+	bool environmentReapplied;
 
 	bool NativeBanner;
 
@@ -75,7 +75,7 @@ public class Level16 : MonoBehaviour
 		delay = 1f;
 		Debug.Log ("Green is: " + MainMenu.Green);
 		DamageManager.Counter = 0;
-		lul = false;
+		environmentReapplied = false;
 		ScopePanel.SetActive (false);
 		GunCamera.SetActive (true);
 		MainCamera.SetActive (false);
@@ -148,16 +148,16 @@ public class Level16 : MonoBehaviour
 		}
 		
 		
-		// The environment choice is applied again once, 1 s after Start, and lul stops it from
-		// repeating.
-		if (delay <= 0 && lul == false) {
+		// The environment choice is applied again once, 1 s after Start, and environmentReapplied
+		// stops it from repeating.
+		if (delay <= 0 && environmentReapplied == false) {
 			if (MainMenu.Green) {
 				Environment1.SetActive (true);
 				Environment2.SetActive (false);
-				lul = true;
+				environmentReapplied = true;
 			} else {
 				Environment2.SetActive (true);
-				Environment1.SetActive (false);			lul = true;
+				Environment1.SetActive (false);			environmentReapplied = true;
 			}
 		}
 
