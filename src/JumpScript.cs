@@ -4,7 +4,7 @@ public class JumpScript : MonoBehaviour {
 
     public GameObject Deer;
     public GameObject Player;
-    bool Check;
+    bool Running;
     public float DistanceFromHunter;
     float Delay;
 
@@ -15,7 +15,7 @@ public class JumpScript : MonoBehaviour {
 	    // none exists.
 	    Player = GameObject.Find("Player");
         Delay = 1;
-        Check = false;
+        Running = false;
         Deer.GetComponent<Animation>().Play("Idle");
         Deer.GetComponent<BezierMover>().enabled = false;
 	}
@@ -27,24 +27,24 @@ public class JumpScript : MonoBehaviour {
         // closer, walk at 50 or more, idle at 70 or more.
         DistanceFromHunter = Vector3.Distance(Deer.transform.position, Player.transform.position);
         
-            if (DistanceFromHunter <= 15f && !Check)
+            if (DistanceFromHunter <= 15f && !Running)
             {
 
                 Deer.GetComponent<Animation>().Play("Run Fast");
                 Deer.GetComponent<BezierMover>().enabled = true;
                 Deer.GetComponent<BezierMover>().speed = 7f;
-                Check = true;
+                Running = true;
             }
 
             // At 70 or more while running, this and the idle step below both run in the same
             // frame, and idle wins.
-            if (DistanceFromHunter >= 50f && Check)
+            if (DistanceFromHunter >= 50f && Running)
             {
 
                 Deer.GetComponent<Animation>().Play("Walk");
                 Deer.GetComponent<BezierMover>().enabled = true;
                 Deer.GetComponent<BezierMover>().speed = 3f;
-                Check = false;
+                Running = false;
             }
 
             if (DistanceFromHunter >= 70f)
