@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// The level managers, General and Level16, on the example's level scene: one theory runs each
-/// job on both.
+/// case on both.
 /// </summary>
 public class LevelTests : SceneTest
 {
