@@ -234,11 +234,6 @@ namespace UnityEngine
 		// Each held key, with the frame in which it went down.
 		internal static Dictionary<KeyCode, int> held = new Dictionary<KeyCode, int> ();
 
-		public static bool GetKey (KeyCode key)
-		{
-			return held.ContainsKey (key);
-		}
-
 		public static bool GetKeyDown (KeyCode key)
 		{
 			int frame;
